@@ -147,7 +147,7 @@ namespace AcObjectExtensions
         /// <summary>
         /// Extracts the object id embedded in a field code of the form %&lt;\_ObjId n&gt;% by
         /// turning the number n back into an ObjectId. Returns ObjectId.Null when no such code is
-        /// found at a position after index 0.
+        /// found.
         /// </summary>
         public static ObjectId dtFindLinkedObjectId(this Field _Field)
         {
@@ -159,9 +159,8 @@ namespace AcObjectExtensions
             // look for the pointer
             int _PtrIndex = _FieldCode.IndexOf(@"%<\_ObjId ");
 
-            // IndexOf returns -1 when there is no match. The test also skips a match at position
-            // 0.
-            if (_PtrIndex > 0)
+            // IndexOf returns -1 when there is no match.
+            if (_PtrIndex >= 0)
             {
                 // the ID comes after the prefix
                 int _PrefixIndex = _PtrIndex + @"%<\_ObjId ".Length;
