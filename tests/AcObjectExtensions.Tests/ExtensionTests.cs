@@ -29,7 +29,8 @@ namespace AcObjectExtensions.Tests
             Solid3d _Solid = _Circ.dtExtrude(7, 0.1);
             Assert.Same(_Circ, _Solid.Profile);
             Assert.Equal((7.0, 0.1), (_Solid.Height, _Solid.Taper));
-            Assert.Equal((7.0, 0.0), (_Circ.dtExtrude(7).Height, _Circ.dtExtrude(7).Taper));
+            Solid3d _Plain = _Circ.dtExtrude(7);
+            Assert.Equal((7.0, 0.0), (_Plain.Height, _Plain.Taper));
         }
 
         [Fact]
