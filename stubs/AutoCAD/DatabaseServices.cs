@@ -43,8 +43,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public TransactionManager TransactionManager => new TransactionManager(this);
 
+        /// <summary>
+        /// Gives the object an id; an object already in a database keeps its own.
+        /// </summary>
         public ObjectId AddDBObject(DBObject _Obj)
         {
+            if (!_Obj.ObjectId.IsNull)
+                return _Obj.ObjectId;
             _Obj.ObjectId = new ObjectId(new IntPtr(Objects.Count + 1));
             _Obj.Database = this;
             Objects.Add(_Obj.ObjectId.OldIdPtr, _Obj);
@@ -73,7 +78,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// </summary>
         public void AddNewlyCreatedDBObject(DBObject _Obj, bool _Add)
         {
-            if (_Add && _Obj.ObjectId.IsNull)
+            if (_Add)
                 _Db.AddDBObject(_Obj);
         }
     }
@@ -113,12 +118,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public ObjectId GetAt(string _Key) => _Entries[_Key];
 
-        public ObjectId SetAt(string _Key, DBObject _Obj)
-        {
-            if (_Obj.ObjectId.IsNull)
-                Database.AddDBObject(_Obj);
-            return _Entries[_Key] = _Obj.ObjectId;
-        }
+        public ObjectId SetAt(string _Key, DBObject _Obj) => _Entries[_Key] = Database.AddDBObject(_Obj);
     }
 
     public class Field : DBObject
