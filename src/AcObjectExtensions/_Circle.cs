@@ -25,8 +25,20 @@ namespace AcObjectExtensions
             Region _Reg = _Region.dtConvertToRegion(_circ);
             // The taper angle is passed unchanged. The path must suit the circle's plane, as the
             // parameter note requires.
-            _Solid.ExtrudeAlongPath(_Reg, _Path, _Verjüngungswinkel);
-            _Reg.Dispose();
+            try
+            {
+                _Solid.ExtrudeAlongPath(_Reg, _Path, _Verjüngungswinkel);
+            }
+            catch
+            {
+                // On failure the solid is not handed out, so it is disposed here.
+                _Solid.Dispose();
+                throw;
+            }
+            finally
+            {
+                _Reg.Dispose();
+            }
             
             return _Solid;
 

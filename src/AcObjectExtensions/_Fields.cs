@@ -134,13 +134,12 @@ namespace AcObjectExtensions
         
 
         /// <summary>
-        /// Always returns 32, so dtFindLinkedObjectId always parses the id as Int32.
+        /// Returns the pointer size of the running process in bits, 32 or 64.
         /// </summary>
         private static int GetDllArchitecture()
         {
-            // We are not yet releasing a 64-bit product, so 
-            // assume this will only be run from 32-bit ObjectARX
-            return 32;
+            // ids are pointers, so they follow the process
+            return IntPtr.Size * 8;
         }
         
 

@@ -358,9 +358,9 @@ namespace AcObjectExtensions
             double x = 0.0; //...                                         // x-Value of intersectionpoint 
 
             // Parallelism is an exact floating-point comparison. Nearly parallel lines pass
-            // through and yield a very distant x. Two vertical lines never reach this branch, so
-            // they are not reported as parallel.
-            if (dm12 != double.MinValue && dm34 != double.MinValue && dm12 - dm34 == 0)
+            // through and yield a very distant x. Two vertical lines share the marker, so they
+            // are reported as parallel as well.
+            if (dm12 - dm34 == 0)
             {
                 _isParallel = true;
                 // The returned point is still the default Point3d (0,0,0) here.
@@ -392,9 +392,12 @@ namespace AcObjectExtensions
             // both segments. The point is always returned, never withheld.
             if (!Stretch)
             {
-                // The test is on x only, inclusive at the ends. For a vertical segment, minx
-                // equals maxx, so it passes whenever x matches, and the y range is not checked.
-                if (!((minx12 <= x && x <= maxx12) && (minx34 <= x && x <= maxx34)))
+                // The test is on x, inclusive at the ends. For a vertical segment, minx equals
+                // maxx, so its y range is checked as well.
+                double y = _intersectPt.Y;
+                if (!((minx12 <= x && x <= maxx12) && (minx34 <= x && x <= maxx34))
+                    || (dm12 == double.MinValue && (y < Math.Min(miny12, maxy12) || y > Math.Max(miny12, maxy12)))
+                    || (dm34 == double.MinValue && (y < Math.Min(miny34, maxy34) || y > Math.Max(miny34, maxy34))))
                     _IsOnStretch = true;
 
             }
@@ -486,11 +489,11 @@ namespace AcObjectExtensions
             // upper-left.
             Point3dCollection _Pts = new Point3dCollection();
             _Pts.Add(_exts.MinPoint);
-            // The two synthesised corners get Z = 0, while MinPoint and MaxPoint keep their own Z.
-            // With 3D extents the four points are therefore not coplanar.
-            _Pts.Add(new Point3d(_exts.MaxPoint.X, _exts.MinPoint.Y, 0));
+            // Each synthesised corner takes the Z of the point whose Y it shares, so the four
+            // points stay coplanar.
+            _Pts.Add(new Point3d(_exts.MaxPoint.X, _exts.MinPoint.Y, _exts.MinPoint.Z));
             _Pts.Add(_exts.MaxPoint);
-            _Pts.Add(new Point3d(_exts.MinPoint.X, _exts.MaxPoint.Y, 0));
+            _Pts.Add(new Point3d(_exts.MinPoint.X, _exts.MaxPoint.Y, _exts.MaxPoint.Z));
 
             return _Pts;
         }

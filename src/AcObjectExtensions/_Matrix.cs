@@ -24,19 +24,19 @@ namespace AcObjectExtensions
             // now normalize the vectors to represent a uniform scale
             // (don't update the translation)
             Vector3d _Vect;
-            // Rows 0 to 2 only. Row 3 and column 3 are copied unchanged below.
+            // The axes are columns 0 to 2. Row 3 and column 3 are copied unchanged below.
             for (int i = 0; i <= 2; i++)
             {
-                _Vect = new Vector3d(_Matrix[ i , 0 ], _Matrix[ i , 1 ], _Matrix[ i , 2 ]);
-                // Normalising a zero-length row (zero scale on an axis) is left to GetNormal's own
+                _Vect = new Vector3d(_Matrix[ 0 , i ], _Matrix[ 1 , i ], _Matrix[ 2 , i ]);
+                // Normalising a zero-length axis (zero scale on an axis) is left to GetNormal's own
                 // behaviour.
                 _Vects.Add( _Vect.GetNormal());
             }
 
             // form the transformation matrix
-            double[] _elements = { _Vects[ 0 ].X, _Vects[ 0 ].Y , _Vects[ 0 ].Z , _Matrix[ 0 , 3 ],
-			                     _Vects[ 1 ].X, _Vects[ 1 ].Y  , _Vects[ 1 ].Z , _Matrix[ 1 , 3 ],
-			                     _Vects[ 2 ].X, _Vects[ 2 ].Y  , _Vects[ 2 ].Z , _Matrix[ 2 , 3 ],
+            double[] _elements = { _Vects[ 0 ].X, _Vects[ 1 ].X , _Vects[ 2 ].X , _Matrix[ 0 , 3 ],
+			                     _Vects[ 0 ].Y, _Vects[ 1 ].Y  , _Vects[ 2 ].Y , _Matrix[ 1 , 3 ],
+			                     _Vects[ 0 ].Z, _Vects[ 1 ].Z  , _Vects[ 2 ].Z , _Matrix[ 2 , 3 ],
 			                     _Matrix[ 3 , 0 ], _Matrix[ 3 , 1 ], _Matrix[ 3 , 2 ], _Matrix[ 3 , 3 ]};
             // The constructor takes the 16 values row-major, matching the index order used above.
             return new Matrix3d(_elements);

@@ -110,6 +110,7 @@ namespace AcObjectExtensions.Tests
             Circle _Circ = Added(new Circle(new Point3d(), new Vector3d(0, 0, 1), 1));
             Assert.Equal(_Circ.ObjectId, new Field($@"%<\_ObjId {_Circ.ObjectId.OldIdPtr}>%").dtFindLinkedObjectId());
             Assert.Equal(ObjectId.Null, new Field(@"%<\AcVar CustomDP.Zeichner>%").dtFindLinkedObjectId());
+            Assert.Equal(new IntPtr(5000000000), new Field(@"%<\_ObjId 5000000000>%").dtFindLinkedObjectId().OldIdPtr);
         }
     }
 
@@ -142,6 +143,12 @@ namespace AcObjectExtensions.Tests
             // A vertical line, either way round.
             Assert.Equal(new Point3d(3, 3, 0), 3.0.dtInters(-1, 3, 9, 0, 0, 4, 4, false));
             Assert.Equal(new Point3d(3, 3, 0), 0.0.dtInters(0, 4, 4, 3, -1, 3, 9, false));
+
+            // Two vertical lines are parallel; a crossing beyond a vertical segment's ends is on its extension.
+            Assert.Equal(new Point3d(0, 0, 0), 1.0.dtInters(0, 1, 5, 3, 0, 3, 5, false, out _Parallel, out _OnStretch));
+            Assert.True(_Parallel);
+            3.0.dtInters(-1, 3, 1, 0, 0, 4, 4, false, out _Parallel, out _OnStretch);
+            Assert.True(_OnStretch);
         }
 
         [Fact]
@@ -149,7 +156,7 @@ namespace AcObjectExtensions.Tests
         {
             Assert.Equal(new[] { new Point3d(1, 2, 0), new Point3d(5, 2, 0), new Point3d(5, 8, 0), new Point3d(1, 8, 0) },
                 new Extents2d(new Point2d(1, 2), new Point2d(5, 8)).dtAsRectang());
-            Assert.Equal(new[] { new Point3d(1, 2, 3), new Point3d(5, 2, 0), new Point3d(5, 8, 9), new Point3d(1, 8, 0) },
+            Assert.Equal(new[] { new Point3d(1, 2, 3), new Point3d(5, 2, 3), new Point3d(5, 8, 9), new Point3d(1, 8, 9) },
                 new Extents3d(new Point3d(1, 2, 3), new Point3d(5, 8, 9)).dtAsRectang());
         }
 
@@ -159,6 +166,11 @@ namespace AcObjectExtensions.Tests
             Matrix3d _Matrix = new Matrix3d(new double[] { 2, 0, 0, 5, 0, 3, 0, 6, 0, 0, 4, 7, 0, 0, 0, 1 }).dtToUniformScaledMatrix();
             Assert.Equal((1.0, 1.0, 1.0), (_Matrix[0, 0], _Matrix[1, 1], _Matrix[2, 2]));
             Assert.Equal((5.0, 6.0, 7.0, 1.0), (_Matrix[0, 3], _Matrix[1, 3], _Matrix[2, 3], _Matrix[3, 3]));
+
+            // Rotated by 45 degrees about Z and scaled by 2 on X and 3 on Y.
+            double _c = Math.Sqrt(0.5);
+            _Matrix = new Matrix3d(new double[] { 2 * _c, -3 * _c, 0, 0, 2 * _c, 3 * _c, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 }).dtToUniformScaledMatrix();
+            Assert.Equal(new[] { _c, -_c, _c, _c }, new[] { _Matrix[0, 0], _Matrix[0, 1], _Matrix[1, 0], _Matrix[1, 1] }, (_a, _b) => Math.Abs(_a - _b) < 1e-12);
         }
     }
 
