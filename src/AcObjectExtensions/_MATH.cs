@@ -297,7 +297,7 @@ namespace AcObjectExtensions
         }
         #endregion
 
-        #region "PRIVG"
+        #region "PRIVAT"
         /// <summary> 
         /// The IntersectWith-Function does not always calculate the Intersection Points from two lines if they are very close together ... 
         /// so this here. 
@@ -477,7 +477,7 @@ namespace AcObjectExtensions
 
 
 
-        #region "BOUNDINGBOX
+        #region "BOUNDINGBOX"
         /// <summary>
         /// Wandelt die Extents3d in RECHTECK als Point3dCollection um.
         /// </summary>
