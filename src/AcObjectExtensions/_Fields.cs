@@ -37,8 +37,8 @@ namespace AcObjectExtensions
         {
             // The property name is inserted unescaped. Characters that are special in field codes
             // end up in the code as they are.
-            string _strPropertyName = _CustomDwgProperty.Replace("#PROPERTYNAME#", _PropertyName);
-            Field _ObjField = new Field(_strPropertyName);
+            string _strFieldCode = _CustomDwgProperty.Replace("#PROPERTYNAME#", _PropertyName);
+            Field _ObjField = new Field(_strFieldCode);
 
             // Ordering rule: the field is attached to the owner before the transaction registers
             // it, and evaluation happens last, using the attribute's database to resolve the
@@ -57,8 +57,8 @@ namespace AcObjectExtensions
         /// <param name="_PropertyName"></param>
         public static void dtSetField_CustomDwgProperty(this DBText _att, Transaction _tr, string _PropertyName)
         {
-            string _strPropertyName = _CustomDwgProperty.Replace("#PROPERTYNAME#", _PropertyName);
-            Field _ObjField = new Field(_strPropertyName);
+            string _strFieldCode = _CustomDwgProperty.Replace("#PROPERTYNAME#", _PropertyName);
+            Field _ObjField = new Field(_strFieldCode);
 
             _att.SetField(_ObjField);
             _tr.AddNewlyCreatedDBObject(_ObjField, true);
@@ -74,8 +74,8 @@ namespace AcObjectExtensions
         /// <param name="_PropertyName"></param>
         public static void dtSetField_CustomDwgProperty(this MText _att, Transaction _tr, string _PropertyName)
         {
-            string _strPropertyName = _CustomDwgProperty.Replace("#PROPERTYNAME#", _PropertyName);
-            Field _ObjField = new Field(_strPropertyName);
+            string _strFieldCode = _CustomDwgProperty.Replace("#PROPERTYNAME#", _PropertyName);
+            Field _ObjField = new Field(_strFieldCode);
 
             _att.SetField(_ObjField);
             _tr.AddNewlyCreatedDBObject(_ObjField, true);
