@@ -354,7 +354,6 @@ namespace AcObjectExtensions
 
 
             //Linie Parallel?
-            double p1 = miny12; double p3 = miny34;                       // y-values of the left points of line 1:2 and 3:4 
             double x = 0.0; //...                                         // x-Value of intersectionpoint 
 
             // Parallelism is an exact floating-point comparison. Nearly parallel lines pass
@@ -374,7 +373,7 @@ namespace AcObjectExtensions
             else if (dm34 == double.MinValue)                             // & line 2 is vertical 
                 x = minx34;
             else                                                          //standard-case 
-                x = (p3 - p1 + dm12 * minx12 - dm34 * minx34) / (dm12 - dm34); // y = x*m+n ... n = y-x*m or n = y-(x*m) 
+                x = (miny34 - miny12 + dm12 * minx12 - dm34 * minx34) / (dm12 - dm34); // y = x*m+n ... n = y-x*m or n = y-(x*m) 
 
 
             //calculating intersection point 
@@ -383,9 +382,9 @@ namespace AcObjectExtensions
             else if (dm12 == double.MinValue)
                 _intersectPt = new Point3d(x, miny34 + ((x - minx34) * dm34), 0);
             else if (dm34 == double.MinValue)
-                _intersectPt = new Point3d(x, p1 + ((x - minx12) * dm12), 0);
+                _intersectPt = new Point3d(x, miny12 + ((x - minx12) * dm12), 0);
             else
-                _intersectPt = new Point3d(x, p1 + ((x - minx12) * dm12), 0);
+                _intersectPt = new Point3d(x, miny12 + ((x - minx12) * dm12), 0);
 
 
             // When stretching is allowed, _IsOnStretch stays false even if the point lies outside
@@ -419,24 +418,7 @@ namespace AcObjectExtensions
         /// <returns>Liefert Point3d.Origin, wenn die beiden Linien genau parallel liegen.</returns> 
         private static Point3d IntersSub(Point3d _p1, Point3d _p2, Point3d _p3, Point3d _p4, Boolean Stretch, out Boolean _isParallel, out Boolean _IsOnStretch)
         {
-            //init
-            _IsOnStretch = false;
-            // Initialised here as well because out parameters must be assigned on every path. The
-            // called overload overwrites both.
-            _isParallel = false;
-
-            //Werte aus Points extrahieren
-            double _p1x = _p1.X;
-            double _p1y = _p1.Y;
-            double _p2x = _p2.X;
-            double _p2y = _p2.Y;
-            double _p3x = _p3.X;
-            double _p3y = _p3.Y;
-            double _p4x = _p4.X;
-            double _p4y = _p4.Y;
-
-
-            return IntersSub(_p1x, _p1y, _p2x, _p2y, _p3x, _p3y, _p4x, _p4y, Stretch, out _isParallel, out _IsOnStretch);
+            return IntersSub(_p1.X, _p1.Y, _p2.X, _p2.Y, _p3.X, _p3.Y, _p4.X, _p4.Y, Stretch, out _isParallel, out _IsOnStretch);
         }
 
 
@@ -453,23 +435,7 @@ namespace AcObjectExtensions
         /// <returns>Liefert Point3d.Origin, wenn die beiden Linien genau parallel liegen.</returns> 
         private static Point3d IntersSub(Point2d _p1, Point2d _p2, Point2d _p3, Point2d _p4, Boolean Stretch, out Boolean _isParallel, out Boolean _IsOnStretch)
         {
-            //init
-            _IsOnStretch = false;
-            _isParallel = false;
-
-
-            //Werte aus Points extrahieren
-            double _p1x = _p1.X;
-            double _p1y = _p1.Y;
-            double _p2x = _p2.X;
-            double _p2y = _p2.Y;
-            double _p3x = _p3.X;
-            double _p3y = _p3.Y;
-            double _p4x = _p4.X;
-            double _p4y = _p4.Y;
-
-
-            return IntersSub(_p1x, _p1y, _p2x, _p2y, _p3x, _p3y, _p4x, _p4y, Stretch, out _isParallel, out _IsOnStretch);
+            return IntersSub(_p1.X, _p1.Y, _p2.X, _p2.Y, _p3.X, _p3.Y, _p4.X, _p4.Y, Stretch, out _isParallel, out _IsOnStretch);
         }
         #endregion
 
